@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+
+namespace GameFramework.GameComponents
+{
+    /// <summary>
+    /// Clase base para un manager de teclado
+    /// </summary>
+    public class KeyboardManager : GameComponent
+    {
+        /// <summary>
+        /// The game reference is kept, but this class does not read it again.
+        /// </summary>
+        Game game;
+        /// <summary>
+        /// The list is never cleared, so it keeps growing with every key reported by earlier
+        /// frames.
+        /// </summary>
+        List<Keys> keys;
+        /// <summary>
+        /// Constructor de la calse
+        /// </summary>
+        /// <param name="game">Variable con los datos del Juego</param>
+        public KeyboardManager(Game game) : base(game) 
+        {
+            this.game = game;
+            keys = new List<Keys>();
+        }
+
+        /// <summary>
+        /// Metodo que actualiza lo que contiene la clase
+        /// </summary>
+        /// <param name="gameTime">Valor de tiempo del juego</param>
+        public override void Update(GameTime gameTime)
+        {
+            // The keyboard is read again on each pass and for each element, so the length and the
+            // index can come from different reads.
+            for (int i = 0; i < Keyboard.GetState().GetPressedKeys().Length; i++)
+            {
+                keys.Add(Keyboard.GetState().GetPressedKeys()[i]);
+            }
+            base.Update(gameTime);
+        }
+
+        /// <summary>
+        /// Metodo que obtiene las teclas presionadas
+        /// </summary>
+        /// <returns></returns>
+        public List<Keys> GetKeys()
+        {
+            // Returns the live list; callers see later additions and can change its contents.
+            return keys;
+        }
+    }
+}
