@@ -32,7 +32,7 @@ namespace GameFramework.GameComponents
         /// Metodo que actualiza lo que contiene la clase
         /// </summary>
         /// <param name="gameTime">Valor de tiempo del juego</param>
-        public override void Update(GameTime gameTime)
+        public override void Update(Microsoft.Xna.Framework.GameTime gameTime)
         {
             // The keyboard is read again on each pass and for each element, so the length and the
             // index can come from different reads.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
@@ -183,6 +184,51 @@ namespace GameFramework.Slot
             {
                 items[i].X = position;
             }
+        }
+    }
+    /// <summary>
+    /// The items of a reel as a ring, each item one item height above the next.
+    /// </summary>
+    public class SlotItemFront
+    {
+        private List<SlotItem> data;
+
+        public SlotItemFront(Int32 count) { data = new List<SlotItem>(count); }
+
+        public SlotItem this[Int32 index] { get { return data[index]; } }
+
+        public int Count { get { return this.data.Count; } }
+
+        public void Add(SlotItem item) { this.data.Add(item); }
+
+        /// <summary>
+        /// The Y one item height above the topmost item.
+        /// </summary>
+        public float GetLastPosition()
+        {
+            float top = data[0].Y;
+            foreach (SlotItem item in data)
+                if (item.Y < top)
+                    top = item.Y;
+            return top - SlotAttributes.SlotItemHeight;
+        }
+
+        /// <summary>
+        /// Turns the ring so that the item at index comes first, and gives the items the places
+        /// the list held in its old order.
+        /// </summary>
+        public void SortByIndex(Int32 index)
+        {
+            List<SlotItem> sorted = new List<SlotItem>(data.Count);
+            float[] places = new float[data.Count];
+            for (int i = 0; i < data.Count; i++)
+            {
+                places[i] = data[i].Y;
+                sorted.Add(data[(index + i) % data.Count]);
+            }
+            for (int i = 0; i < sorted.Count; i++)
+                sorted[i].Y = places[i];
+            data = sorted;
         }
     }
 }
