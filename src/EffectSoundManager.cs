@@ -112,13 +112,13 @@ namespace GameFramework
         /// Metoda odstrani nami definovany zvukovy efekt zo zoznamu
         /// </summary>
         /// <param name="item">Zvukovy efekt</param>
-        public void Remove(SoundEffectInstance item) { this.sounds.Remove(item); }
+        public void Remove(SoundEffectInstance item) { int index = this.sounds.IndexOf(item); if (index >= 0) this.RemoveAt(index); }
 
         /// <summary>
         /// Metoda odstrani zvukovy efekt, ktory je na pozicii = index
         /// </summary>
         /// <param name="index"></param>
-        public void RemoveAt(int index) { this.sounds.RemoveAt(index); }
+        public void RemoveAt(int index) { this.sounds.RemoveAt(index); this.effects.RemoveAt(index); }
 
         /// <summary>
         /// Metoda vrati zvukovy efekt z indexu

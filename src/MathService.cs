@@ -47,10 +47,10 @@ namespace GameFramework
             // off the grid.
             if (ms.X > x && ms.Y > y && ms.X < endX && ms.Y < endY)
             {
-                // Divides by the cell size, not by the cell count: with width 32, a mouse 70 px
+                // Divides by the cell size: on a grid 320 px wide with width 10, a mouse 70 px
                 // right of the left edge returns 2.1875. Callers truncate it to get the cell
                 // index.
-                return new Vector2((ms.X - x) / width, (ms.Y - y) / height);
+                return new Vector2((ms.X - x) / (gridRectangle.Width / width), (ms.Y - y) / (gridRectangle.Height / height));
             }
             else
             {

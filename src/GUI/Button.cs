@@ -127,13 +127,13 @@ namespace GameFramework.GUI
                     {
                         if (Click != null) Click(this, new EventArgs());
                     }
-                    // Only the pressed look is set here; leaving the button keeps its last look,
-                    // because this branch is skipped.
                     if (ms.LeftButton == ButtonState.Pressed)
                         click = true;
                     else
                         click = false;
                 }
+                else
+                    click = false;
                 // Saved every frame, even when not hovered, so the next frame's release check
                 // compares with this frame.
                 oldMS = ms;

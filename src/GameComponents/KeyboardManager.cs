@@ -14,8 +14,7 @@ namespace GameFramework.GameComponents
         /// </summary>
         Game game;
         /// <summary>
-        /// The list is never cleared, so it keeps growing with every key reported by earlier
-        /// frames.
+        /// Cleared on each Update, so it holds the keys pressed in the latest frame.
         /// </summary>
         List<Keys> keys;
         /// <summary>
@@ -34,6 +33,7 @@ namespace GameFramework.GameComponents
         /// <param name="gameTime">Valor de tiempo del juego</param>
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime)
         {
+            keys.Clear();
             // The keyboard is read again on each pass and for each element, so the length and the
             // index can come from different reads.
             for (int i = 0; i < Keyboard.GetState().GetPressedKeys().Length; i++)

@@ -29,7 +29,7 @@ namespace GameFramework.IO
             for (int i = 0; i < directories.Length; i++)
             {
                 DirectoryInfo directory = directories[i];
-                if (!new DirectoryInfo(outputPath + "\\" + directory.Name).Exists) new DirectoryInfo(outputPath + "\\" + directory.Name).Create();
+                if (!new DirectoryInfo(outputPath + Path.DirectorySeparatorChar + directory.Name).Exists) new DirectoryInfo(outputPath + Path.DirectorySeparatorChar + directory.Name).Create();
                 files = directory.GetFiles();
                 for (int j = 0; j < files.Length; j++)
                 {
@@ -56,7 +56,7 @@ namespace GameFramework.IO
                     else name = fi.Name.Remove(fi.Extension.Length - fi.Name.Length);
   
                     // Create the compressed file.
-                    using (FileStream outFile = File.Create(outputPath + "\\" + directoryName + "\\" + name + extension))
+                    using (FileStream outFile = File.Create(outputPath + Path.DirectorySeparatorChar + directoryName + Path.DirectorySeparatorChar + name + extension))
                     {
                         // The output file is closed only after the deflate stream has been
                         // disposed, which writes out its final data.

@@ -28,7 +28,7 @@ namespace GameFramework.IO
             {
                 DirectoryInfo directory = directories[i];
                 // Subfolders are created in the output before files are written there.
-                if (!new DirectoryInfo(outputPath + "\\" + directory.Name).Exists) new DirectoryInfo(outputPath + "\\" + directory.Name).Create();
+                if (!new DirectoryInfo(outputPath + Path.DirectorySeparatorChar + directory.Name).Exists) new DirectoryInfo(outputPath + Path.DirectorySeparatorChar + directory.Name).Create();
                 files = directory.GetFiles();
                 for (int j = 0; j < files.Length; j++)
                 {
@@ -47,7 +47,7 @@ namespace GameFramework.IO
             {
                 // Get original file extension, for example
                 // "doc" from report.doc.gz.
-                String name = (outputPath + "\\" + directory + "\\" + fi.Name);
+                String name = (outputPath + Path.DirectorySeparatorChar + directory + Path.DirectorySeparatorChar + fi.Name);
                 String curFile = name.Remove(name.Length - fi.Extension.Length);
 
                 // Create the decompressed file.
@@ -73,7 +73,7 @@ namespace GameFramework.IO
             {
                 // Get original file extension, for example
                 // "doc" from report.doc.gz.
-                String name = (outputPath + "\\" + directory + "\\" + fi.Name);
+                String name = (outputPath + Path.DirectorySeparatorChar + directory + Path.DirectorySeparatorChar + fi.Name);
                 String curFile = name.Remove(name.Length - fi.Extension.Length);
                 curFile += extensionOld;
 

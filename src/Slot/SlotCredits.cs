@@ -68,13 +68,12 @@ namespace GameFramework.Slot
             buttonBack.Update();
         }
         /// <summary>
-        /// The title is measured with the big font but drawn with the normal one, so its centring
-        /// uses the big font's width rather than the width actually drawn.
+        /// The title is measured and drawn with the big font, centred on the resolution width.
         /// </summary>
         public void Draw(SpriteBatch spriteBatch, SpriteFont font, SpriteFont big)
         {
             Vector2 messureText = big.MeasureString("Credits");
-            spriteBatch.DrawString(font, "Credits", new Vector2(SlotAttributes.Resolution.Width / 2 - messureText.X / 2, 20), Color.White);
+            spriteBatch.DrawString(big, "Credits", new Vector2(SlotAttributes.Resolution.Width / 2 - messureText.X / 2, 20), Color.White);
             spriteBatch.DrawString(font, text, textPosition, Color.White);
 
             // DrawString takes the text as given, including embedded line breaks, so multi-line

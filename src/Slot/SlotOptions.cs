@@ -134,8 +134,7 @@ namespace GameFramework.Slot
             spriteBatch.DrawString(small, soundVolume.ToString(), new Vector2(442, 200), Color.White);
             arrowRight[1].Draw(spriteBatch, small, Color.White);
 
-            // Reuses the width measured for "Options", so "Input" is centred only as far as the
-            // two words have similar widths.
+            messureText = big.MeasureString("Input");
             spriteBatch.DrawString(big, "Input", new Vector2(SlotAttributes.Resolution.Width / 2 - messureText.X / 2, 300), Color.White);
             spriteBatch.DrawString(small, "Spin Key: ", new Vector2(20, 400), Color.White);
             spriteBatch.DrawString(small, "Bet Key: ", new Vector2(20, 500), Color.White);
