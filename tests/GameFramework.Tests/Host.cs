@@ -66,7 +66,8 @@ namespace GameFramework.Tests
                 try { action(); done.SetResult(); }
                 catch (Exception e) { done.SetException(e); }
             });
-            Assert.True(done.Task.Wait(TimeSpan.FromSeconds(60)), "the host game did not run the action");
+            Assert.True(Task.WhenAny(done.Task, Task.Delay(60000)).Result == done.Task, "the host game did not run the action");
+            done.Task.GetAwaiter().GetResult();
         }
 
         public static T Run<T>(Func<T> function)
@@ -91,11 +92,15 @@ namespace GameFramework.Tests
             Frame();
         }
 
-        /// <summary>Moves the pointer to (x, y) in the game window.</summary>
+        /// <summary>
+        /// Moves the pointer to (x, y) in the game window. SDL keeps the pointer position it read
+        /// last until a raw X input event comes, and Xvfb sends none for a move while a button is
+        /// held: a wheel click makes SDL read the pointer again.
+        /// </summary>
         public static void MoveMouse(int x, int y)
         {
             Rectangle bounds = Run(() => game.Window.ClientBounds);
-            Xdo("mousemove --sync " + (bounds.X + x) + " " + (bounds.Y + y));
+            Xdo("mousemove --sync " + (bounds.X + x) + " " + (bounds.Y + y) + " click 4");
         }
 
         public static Texture2D Texture(int width, int height, Color color)
@@ -148,13 +153,13 @@ namespace GameFramework.Tests
             }
         }
 
-        /// <summary>The leftmost and rightmost x of a pixel in the band that is not black, or -1.</summary>
-        public (int Left, int Right) Extent(int top, int bottom)
+        /// <summary>The leftmost and rightmost x of a lit pixel in the band (by default, one not black), or -1.</summary>
+        public (int Left, int Right) Extent(int top, int bottom, Func<Color, bool> lit = null)
         {
             int left = -1, right = -1;
             for (int y = top; y < bottom; y++)
                 for (int x = 0; x < 1024; x++)
-                    if (this[x, y] != Color.Black)
+                    if (lit == null ? this[x, y] != Color.Black : lit(this[x, y]))
                     {
                         if (left < 0 || x < left) left = x;
                         if (x > right) right = x;
