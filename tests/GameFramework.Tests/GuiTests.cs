@@ -78,7 +78,7 @@ namespace GameFramework.Tests
         public void KeyboardManagerGivesTheKeysPressedNow()
         {
             KeyboardManager keyboard = Host.Run(() => new KeyboardManager(Host.Game));
-            Host.MoveMouse(500, 300);
+            Host.Xdo("search --name ^Host$ windowfocus --sync");
             Host.Xdo("keydown a");
             Host.Run(() =>
             {

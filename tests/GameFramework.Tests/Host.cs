@@ -36,6 +36,7 @@ namespace GameFramework.Tests
 
         protected override void LoadContent()
         {
+            Window.Title = "Host";
             GameSettings.SetResolution(ref Graphics, 1024, 768);
             Font = Content.Load<SpriteFont>("Font");
             Big = Content.Load<SpriteFont>("FontBig");

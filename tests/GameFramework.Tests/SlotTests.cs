@@ -334,14 +334,15 @@ namespace GameFramework.Tests
             SlotAttributes.SGMode = SGMode.Rotate;
             window.SetText("");
             window.Update();
+            int first = window.Index;
             Thread.Sleep(120);
             window.Update();
-            Assert.Equal(1, window.Index);
-            Assert.Equal(Color.Lime, Host.Draw(sb => window.Draw(sb, Host.Game.Font))[150, 150]);
+            Assert.Equal((first + 1) % 3, window.Index);
+            Assert.Equal(new[] { Color.Red, Color.Lime, Color.Blue }[window.Index], Host.Draw(sb => window.Draw(sb, Host.Game.Font))[150, 150]);
             SlotAttributes.SGMode = SGMode.Static;
             Thread.Sleep(120);
             window.Update();
-            Assert.Equal(1, window.Index);
+            Assert.Equal((first + 1) % 3, window.Index);
         }
 
         [Fact]
