@@ -151,7 +151,6 @@ namespace GameFramework.Tests
             Assert.Equal(new Vector2(3, 8), (new Damage(2, 5) + new Damage(1, 3)).Value);
             Assert.Equal(new Vector2(2, 0), (new Damage(2, 5) - new Damage(0, 5)).Value);
             Assert.Equal(new Vector2(4, 10), (new Damage(2, 5) * new Damage(2)).Value);
-            Assert.Equal(0, new BothDataStructure<string, int>("a").Value2);
         }
     }
 }

@@ -95,6 +95,11 @@ namespace GameFramework.Tests
             Assert.Equal(column[0].Y - 128, column[8].Y);
             Assert.Equal(384f - 128, column[7].Y);
             Assert.True(SlotAttributes.CheckColumn);
+
+            SlotAttributes.Column1 = column;
+            column[7].UpdatePosition(128);
+            column[7].Update();
+            Assert.Equal(-768f - 128, column[7].Y);
         }
 
         [Fact]
