@@ -36,7 +36,7 @@ namespace GameFramework.Animation
         /// </summary>
         public Animation2D(int delay, bool loop, params String[] textures)
         {
-            // The same counter serves all frames; it is reset only when the frame advances.
+            // The same counter serves all frames; it is reset when the frame advances and on Start.
             time = new GameTime();
             this.textures = new List<string>();
             delayMilisecons = delay;
@@ -103,8 +103,9 @@ namespace GameFramework.Animation
         /// </summary>
         public void Start()
         {
-            // Start does not reset the timer or the frame, so a paused animation resumes where it
-            // stopped.
+            // Start resets the timer but not the frame, so a paused animation resumes on the frame
+            // where it stopped, and every frame is shown for the full delay.
+            time.Reset();
             stop = false;
         }
         /// <summary>

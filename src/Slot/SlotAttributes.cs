@@ -1362,7 +1362,7 @@ namespace GameFramework.Slot
         {
             bool r = false;
 
-            if (CashBox.Cash > 10)
+            if (CashBox.Cash >= 10)
             {
                 // Space must go from up to down between the two stored keyboard states. Holding
                 // the key down therefore starts at most one spin.

@@ -193,6 +193,8 @@ namespace GameFramework.Tests
             Step(looping);
             Assert.Equal(Color.Red, Frame(looping));
             looping.Start();
+            looping.Update();
+            Assert.Equal(Color.Red, Frame(looping));
             Step(looping);
             Assert.Equal(Color.Blue, Frame(looping));
             Step(looping);

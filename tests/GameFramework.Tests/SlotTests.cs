@@ -268,6 +268,10 @@ namespace GameFramework.Tests
                 SlotAttributes.Bet = 30;
                 Assert.False(SlotAttributes.CheckIfSpin());
 
+                Machine(10, 0);
+                SlotAttributes.ActiveSpin = true;
+                Assert.True(SlotAttributes.CheckIfSpin());
+
                 Machine(5, 20);
                 SlotAttributes.ActiveSpin = true;
                 Assert.True(SlotAttributes.CheckIfSpin());
