@@ -43,7 +43,7 @@ namespace GameFramework
             set { loadBarTexturePosition.Width = SetPercentValue(value); }
         }
 
-        public int MaxValue { get { return loadBarTexturePosition.Width; } }
+        public int MaxValue { get { return loadBarTexture.Width; } }
 
         /// <summary>
         /// Order matters: each later draw covers the earlier ones, so the fill is painted on top of

@@ -1295,49 +1295,49 @@ namespace GameFramework.Slot
                         Bet = 20;
                     break;
                 case 20:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 20) || !(BankCashBox.Cash < 30))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 20) || !(BankCashBox.Cash < 30))
                         Bet = 30;
                     else
                         Bet = 10;
                     break;
                 case 30:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 30) || !(BankCashBox.Cash < 40))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 30) || !(BankCashBox.Cash < 40))
                         Bet = 40;
                     else
                         Bet = 10;
                     break;
                 case 40:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 40) || !(BankCashBox.Cash < 50))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 40) || !(BankCashBox.Cash < 50))
                         Bet = 50;
                     else
                         Bet = 10;
                     break;
                 case 50:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 90) || !(BankCashBox.Cash < 100))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 90) || !(BankCashBox.Cash < 100))
                         Bet = 100;
                     else
                         Bet = 10;
                     break;
                 case 100:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 190) || !(BankCashBox.Cash < 200))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 190) || !(BankCashBox.Cash < 200))
                         Bet = 200;
                     else
                         Bet = 10;
                     break;
                 case 200:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 290) || !(BankCashBox.Cash < 300))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 290) || !(BankCashBox.Cash < 300))
                         Bet = 300;
                     else
                         Bet = 10;
                     break;
                 case 300:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 390) || !(BankCashBox.Cash < 400))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 390) || !(BankCashBox.Cash < 400))
                         Bet = 400;
                     else
                         Bet = 10;
                     break;
                 case 400:
-                    if(!(BankCashBox.Cash < 10 || CashBox.Cash < 490) || !(BankCashBox.Cash < 500))
+                    if(!(CashBox.Cash < 10 || BankCashBox.Cash < 490) || !(BankCashBox.Cash < 500))
                         Bet = 500;
                     else
                         Bet = 10;

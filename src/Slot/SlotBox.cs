@@ -285,7 +285,7 @@ namespace GameFramework.Slot
                 this.cashEuro--;
                 this.cashCent += (100 - value);
 
-                this.textSmall = this.cashCent.ToString();
+                this.textSmall = this.cashCent.ToString("00");
                 this.textBig = this.cashEuro.ToString();
             }
             else
@@ -303,7 +303,7 @@ namespace GameFramework.Slot
 
                     this.RemoveCash(value);
                 }
-                this.textSmall = this.cashCent.ToString();
+                this.textSmall = this.cashCent.ToString("00");
                 this.textBig = this.cashEuro.ToString();
             }
             

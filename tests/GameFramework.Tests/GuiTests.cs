@@ -169,6 +169,7 @@ namespace GameFramework.Tests
             LoadingWindow window = Host.Run(() => new LoadingWindow(Host.Texture(8, 8, Color.Gray), Host.Texture(200, 20, Color.Blue),
                                                                     Host.Texture(200, 20, Color.Red), new Vector2(100, 400), new Vector2(100, 400)));
             window.PercentValue = 37;
+            Assert.Equal(200, window.MaxValue);
             Picture picture = Host.Draw(sb => window.Draw(sb));
             Assert.Equal(Color.Gray, picture[2, 2]);
             Assert.Equal(Color.Red, picture[173, 410]);

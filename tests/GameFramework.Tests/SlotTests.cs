@@ -185,8 +185,21 @@ namespace GameFramework.Tests
         }
 
         [Fact]
-        public void CashBoxRemoveCashBorrowsAUnitAndTheBalanceStopsAt9999_99()
+        public void CashBoxRemoveCashBorrowsAUnitKeepsTwoCentDigitsAndTheBalanceStopsAt9999_99()
         {
+            SlotCashBox counted = null, taken = null;
+            Host.Run(() =>
+            {
+                Machine(205, 0);
+                counted = SlotAttributes.CashBox;
+                Machine(230, 0);
+                taken = SlotAttributes.CashBox;
+                taken.RemoveCash(25);
+            });
+            // 2.05 left by RemoveCash is drawn as the count-up draws it, with "05" for the cents.
+            Assert.Equal(Host.Draw(sb => counted.Draw(sb, Host.Game.Font, Host.Game.Big, Host.Game.Font, "", Color.White)).Extent(700, 748, c => c.R > 200),
+                         Host.Draw(sb => taken.Draw(sb, Host.Game.Font, Host.Game.Big, Host.Game.Font, "", Color.White)).Extent(700, 748, c => c.R > 200));
+
             Host.Run(() =>
             {
                 Machine(230, 0);
@@ -239,6 +252,12 @@ namespace GameFramework.Tests
                 SlotAttributes.SetBet();
                 Assert.Equal(10, SlotAttributes.Bet);
                 SlotAttributes.Bet = 20;
+                SlotAttributes.SetBet();
+                Assert.Equal(10, SlotAttributes.Bet);
+
+                // A bet of 30 takes 10 from the credit and 20 from the bank, so a bank of 10 can't reach it.
+                Machine(1000, 10);
+                SlotAttributes.SetBet();
                 SlotAttributes.SetBet();
                 Assert.Equal(10, SlotAttributes.Bet);
             });
