@@ -118,7 +118,7 @@ namespace GameFramework
         /// Metoda odstrani zvukovy efekt, ktory je na pozicii = index
         /// </summary>
         /// <param name="index"></param>
-        public void RemoveAt(int index) { this.sounds.RemoveAt(index); this.effects.RemoveAt(index); }
+        public void RemoveAt(int index) { this.sounds[index].Dispose(); this.sounds.RemoveAt(index); this.effects.RemoveAt(index); }
 
         /// <summary>
         /// Metoda vrati zvukovy efekt z indexu

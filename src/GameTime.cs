@@ -3,7 +3,7 @@ using System;
 namespace GameFramework
 {
     /// <summary>
-    /// Millisecond stopwatch on Environment.TickCount, measured from construction or the last
+    /// Millisecond stopwatch on Environment.TickCount64, measured from construction or the last
     /// Reset.
     /// </summary>
     public class GameTime
@@ -12,7 +12,7 @@ namespace GameFramework
 
         public GameTime()
         {
-            ticks = Environment.TickCount;
+            ticks = Environment.TickCount64;
         }
 
         private long Ticks
@@ -20,19 +20,15 @@ namespace GameFramework
             get { return ticks; }
         }
 
-        /// <summary>
-        /// TickCount is a 32-bit value that wraps after about 24.9 days of uptime; this subtraction
-        /// does not account for the wrap.
-        /// </summary>
         public long GetTicks()
         {
-            long ticks = Environment.TickCount - Ticks;
+            long ticks = Environment.TickCount64 - Ticks;
 
             return ticks;
         }
         public void Reset()
         {
-            ticks = Environment.TickCount;
+            ticks = Environment.TickCount64;
         }
     }
 }

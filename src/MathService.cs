@@ -43,9 +43,9 @@ namespace GameFramework
             float y = gridRectangle.Y;
             float endX = (gridRectangle.Width + gridRectangle.X);
             float endY = (gridRectangle.Height + gridRectangle.Y);
-            // The test is strict on every side, so a mouse exactly on the grid's edge counts as
-            // off the grid.
-            if (ms.X > x && ms.Y > y && ms.X < endX && ms.Y < endY)
+            // As in Rectangle.Contains, the first column and row are on the grid and endX and endY
+            // are off it.
+            if (ms.X >= x && ms.Y >= y && ms.X < endX && ms.Y < endY)
             {
                 // Divides by the cell size: on a grid 320 px wide with width 10, a mouse 70 px
                 // right of the left edge returns 2.1875. Callers truncate it to get the cell

@@ -8,12 +8,11 @@ namespace GameFramework
     public class MusicManager : Dictionary<String, Song>
     {
         /// <summary>
-        /// Starts at 0 and changes only through SetVolume, so it may differ from MediaPlayer.Volume
-        /// until SetVolume is first called.
+        /// Starts at MediaPlayer.Volume and changes only through SetVolume.
         /// </summary>
         float volume;
-        public MusicManager() : base() { volume = 0; }
-        public MusicManager(int capacity) : base(capacity) { volume = 0; }
+        public MusicManager() : base() { volume = MediaPlayer.Volume; }
+        public MusicManager(int capacity) : base(capacity) { volume = MediaPlayer.Volume; }
 
         /// <summary>
         /// Metodo que obtiene el volumen actual de la canción

@@ -34,11 +34,11 @@ namespace GameFramework.GameComponents
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime)
         {
             keys.Clear();
-            // The keyboard is read again on each pass and for each element, so the length and the
-            // index can come from different reads.
-            for (int i = 0; i < Keyboard.GetState().GetPressedKeys().Length; i++)
+            // The keyboard is read once, so the length and the keys come from the same read.
+            Keys[] pressed = Keyboard.GetState().GetPressedKeys();
+            for (int i = 0; i < pressed.Length; i++)
             {
-                keys.Add(Keyboard.GetState().GetPressedKeys()[i]);
+                keys.Add(pressed[i]);
             }
             base.Update(gameTime);
         }

@@ -56,7 +56,7 @@ namespace GameFramework.Slot
         #region Methods
         /// <summary>
         /// smallText is only reassigned when the new value qualifies; otherwise the previous text
-        /// stays. In Game mode that is exactly a cash of 10, in SGStyle any positive cash.
+        /// stays. In Game mode that is a cash of 10 or more, in SGStyle any positive cash.
         /// </summary>
         public void Update()
         {
@@ -64,7 +64,7 @@ namespace GameFramework.Slot
             {
                 case SlotGameMode.Game:
                     if(cash != 0)
-                    if (cash == 10)
+                    if (cash >= 10)
                         smallText = "10";
                     break;
                 case SlotGameMode.SGStyle:
