@@ -158,11 +158,10 @@ namespace GameFramework.GUI
                 {
                     spriteBatch.Draw(InactiveTexture, Position, Color.White);
                 }
-                // Despite the name, this holds the size of the text, not a position.
-                Vector2 textPosition = spriteFont.MeasureString(text);
+                Vector2 textSize = spriteFont.MeasureString(text);
                 // Width / 2 is integer division before the float math, so odd widths lose half a
                 // pixel.
-                Vector2 textCenter = new Vector2(X + (Width / 2) - (textPosition.X / 2), Y + (Height / 2) - (textPosition.Y / 2));
+                Vector2 textCenter = new Vector2(X + (Width / 2) - (textSize.X / 2), Y + (Height / 2) - (textSize.Y / 2));
                 spriteBatch.DrawString(spriteFont, Text, textCenter, textColor);
             }
         }

@@ -60,10 +60,10 @@ namespace GameFramework.IO
                     {
                         // The output file is closed only after the deflate stream has been
                         // disposed, which writes out its final data.
-                        using (DeflateStream Compress = new DeflateStream(outFile, CompressionMode.Compress))
+                        using (DeflateStream compressionStream = new DeflateStream(outFile, CompressionMode.Compress))
                         {
                             // Copy the source file into the compression stream.
-                            inFile.CopyTo(Compress);
+                            inFile.CopyTo(compressionStream);
                         }
                     }
                 }

@@ -53,11 +53,11 @@ namespace GameFramework.IO
                 // Create the decompressed file.
                 using (FileStream outFile = File.Create(curFile))
                 {
-                    using (DeflateStream Decompress = new DeflateStream(inFile, CompressionMode.Decompress))
+                    using (DeflateStream decompressionStream = new DeflateStream(inFile, CompressionMode.Decompress))
                     {
                         // Copy the decompression stream 
                         // into the output file.
-                        Decompress.CopyTo(outFile);
+                        decompressionStream.CopyTo(outFile);
                     }
                 }
             }
@@ -80,11 +80,11 @@ namespace GameFramework.IO
                 // Create the decompressed file.
                 using (FileStream outFile = File.Create(curFile))
                 {
-                    using (DeflateStream Decompress = new DeflateStream(inFile, CompressionMode.Decompress))
+                    using (DeflateStream decompressionStream = new DeflateStream(inFile, CompressionMode.Decompress))
                     {
                         // Copy the decompression stream 
                         // into the output file.
-                        Decompress.CopyTo(outFile);
+                        decompressionStream.CopyTo(outFile);
                     }
                 }
             }

@@ -17,7 +17,7 @@ namespace GameFramework.Interface
         private MouseState lastMouseState = Mouse.GetState();
         private Rectangle windowRectangle;
         private SlotType windowType;
-        private MouseState prevMouseState;
+        private MouseState currentMouseState;
         private bool enable;
         private string name;
         private int itemID;
@@ -162,10 +162,9 @@ namespace GameFramework.Interface
 
         public void Update()
         {
-            // Despite its name, prevMouseState holds this frame's state. lastMouseState holds the
-            // state from the previous Update.
+            // lastMouseState holds the state from the previous Update.
             MouseState mouseState = Mouse.GetState();
-            prevMouseState = Mouse.GetState();
+            currentMouseState = Mouse.GetState();
 
             // The comparisons are strict, so a cursor exactly on the left or top edge, or on X +
             // Width or Y + Height, counts as outside.
@@ -179,37 +178,37 @@ namespace GameFramework.Interface
                 // A click is pressed last frame and released now, so it fires on release. The
                 // press only has to happen somewhere, not inside the slot, because lastMouseState
                 // is updated even when the cursor is outside.
-                if (lastMouseState.LeftButton == ButtonState.Pressed && prevMouseState.LeftButton == ButtonState.Released)
+                if (lastMouseState.LeftButton == ButtonState.Pressed && currentMouseState.LeftButton == ButtonState.Released)
                     if (LeftClick != null)
                         LeftClick(this, new EventArgs());
 
                 // Fires every frame the button stays held while the cursor is inside.
-                if (lastMouseState.LeftButton == ButtonState.Pressed && prevMouseState.LeftButton == ButtonState.Pressed)
+                if (lastMouseState.LeftButton == ButtonState.Pressed && currentMouseState.LeftButton == ButtonState.Pressed)
                     if (LeftClickPressNoRelease != null)
                         LeftClickPressNoRelease(this, new EventArgs());
 
-                if (lastMouseState.RightButton == ButtonState.Pressed && prevMouseState.RightButton == ButtonState.Released)
+                if (lastMouseState.RightButton == ButtonState.Pressed && currentMouseState.RightButton == ButtonState.Released)
                     if (RightClick != null)
                         RightClick(this, new EventArgs());
 
-                if (lastMouseState.RightButton == ButtonState.Pressed && prevMouseState.RightButton == ButtonState.Pressed)
+                if (lastMouseState.RightButton == ButtonState.Pressed && currentMouseState.RightButton == ButtonState.Pressed)
                     if (RightClickPressNoRelease != null)
                         RightClickPressNoRelease(this, new EventArgs());
 
                 // Fires every frame the button is up while hovering, not only once after a
                 // release.
-                if (prevMouseState.LeftButton == ButtonState.Released)
+                if (currentMouseState.LeftButton == ButtonState.Released)
                     if (LeftRelease != null)
                         LeftRelease(this, new EventArgs());
 
-                if (prevMouseState.RightButton == ButtonState.Released)
+                if (currentMouseState.RightButton == ButtonState.Released)
                     if (RightRelease != null)
                         RightRelease(this, new EventArgs());
             }
 
             // Runs whether or not the cursor was inside, so the next frame compares against this
             // one.
-            lastMouseState = prevMouseState;
+            lastMouseState = currentMouseState;
         }
 
         public event EventHandler Resize;

@@ -34,7 +34,7 @@ namespace GameFramework.Interface
         /// one.
         /// </summary>
         private MouseState lastMouseState = Mouse.GetState();
-        private MouseState prevMouseState;
+        private MouseState currentMouseState;
         /// <summary>
         /// Defaults to false, so Update does nothing until Enable is set to true.
         /// </summary>
@@ -105,9 +105,8 @@ namespace GameFramework.Interface
             if (this.enable == true)
             {
                 MouseState mouseState = Mouse.GetState();
-                // Despite its name, this holds the current frame's state, while lastMouseState
-                // holds the one from the prior enabled call.
-                this.prevMouseState = Mouse.GetState();
+                // lastMouseState holds the state from the prior enabled call.
+                this.currentMouseState = Mouse.GetState();
                 // Strict comparisons leave the edge pixels out. With X=10 and Width=40, only x
                 // from 11 to 49 counts as inside.
                 if (mouseState.X > Size.X && mouseState.Y > Size.Y && mouseState.X < Size.X + Size.Width && mouseState.Y < Size.Y + Size.Height)
@@ -115,38 +114,38 @@ namespace GameFramework.Interface
                     if (MouseOver != null) { MouseOver(this, new EventArgs()); }
                     // A click fires on the frame the button goes from pressed last time to
                     // released now, so it fires on release, not on press.
-                    if (this.lastMouseState.LeftButton == ButtonState.Pressed && this.prevMouseState.LeftButton == ButtonState.Released)
+                    if (this.lastMouseState.LeftButton == ButtonState.Pressed && this.currentMouseState.LeftButton == ButtonState.Released)
                     {
                         if (LeftClick != null) { LeftClick(this, new EventArgs()); }
                     }
                     // This fires on every frame the button stays down while the cursor is over the
                     // slot.
-                    if (this.lastMouseState.LeftButton == ButtonState.Pressed && this.prevMouseState.LeftButton != ButtonState.Released)
+                    if (this.lastMouseState.LeftButton == ButtonState.Pressed && this.currentMouseState.LeftButton != ButtonState.Released)
                     {
                         if (LeftClickPressNoRelease != null) { LeftClickPressNoRelease(this, new EventArgs()); }
                     }
-                    if (this.lastMouseState.RightButton == ButtonState.Pressed && this.prevMouseState.RightButton == ButtonState.Released)
+                    if (this.lastMouseState.RightButton == ButtonState.Pressed && this.currentMouseState.RightButton == ButtonState.Released)
                     {
                         if (RightClick != null) { RightClick(this, new EventArgs()); }
                     }
-                    if (this.lastMouseState.RightButton == ButtonState.Pressed && this.prevMouseState.RightButton != ButtonState.Released)
+                    if (this.lastMouseState.RightButton == ButtonState.Pressed && this.currentMouseState.RightButton != ButtonState.Released)
                     {
                         if (RightClickPressNoRelease != null) { RightClickPressNoRelease(this, new EventArgs()); }
                     }
                     // This fires on every frame the button is up over the slot, not only on the
                     // frame it is let go.
-                    if (this.prevMouseState.LeftButton == ButtonState.Released)
+                    if (this.currentMouseState.LeftButton == ButtonState.Released)
                     {
                         if (LeftRelease != null) { LeftRelease(this, new EventArgs()); }
                     }
-                    if (this.prevMouseState.RightButton == ButtonState.Released)
+                    if (this.currentMouseState.RightButton == ButtonState.Released)
                     {
                         if (RightRelease != null) { RightRelease(this, new EventArgs()); }
                     }
                 }
                 // The state is saved even when the cursor is outside, so moving in with the button
                 // held does not count as a fresh press.
-                this.lastMouseState = this.prevMouseState;
+                this.lastMouseState = this.currentMouseState;
             }
             #endregion
         }

@@ -94,14 +94,14 @@ namespace GameFramework.Slot
         /// </summary>
         private void Initialize()
         {
-            int sW = SlotAttributes.Resolution.Width, sH = SlotAttributes.Resolution.Height;
+            int screenWidth = SlotAttributes.Resolution.Width, screenHeight = SlotAttributes.Resolution.Height;
             int space = 8;
-            int width = buttons.Count * buttons[0].ButtonTexture.Height + (space * (buttons.Count - 1));
+            int height = buttons.Count * buttons[0].ButtonTexture.Height + (space * (buttons.Count - 1));
             // The variable is reused: from here it holds the leftover vertical space, not the gap.
-            space = sH - width;
+            space = screenHeight - height;
 
             for (int i = 0; i < buttons.Count; i++)
-                buttons[i].SetPosition(new Vector2((sW/2 - buttons[i].ButtonTexture.Width/2), (space / 2) + i*8 + i*buttons[i].ButtonTexture.Height));
+                buttons[i].SetPosition(new Vector2((screenWidth/2 - buttons[i].ButtonTexture.Width/2), (space / 2) + i*8 + i*buttons[i].ButtonTexture.Height));
         }
         #endregion
     }

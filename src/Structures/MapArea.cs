@@ -68,9 +68,7 @@ namespace GameFramework.Structures
         /// <returns></returns>
         public bool GetContains()
         {
-            // Local variable that hides the Active field; the result is returned and the field is
-            // not changed.
-            bool active = false;
+            bool contains = false;
             ms = Mouse.GetState();
             foreach (Rectangle area in this)
             {
@@ -78,11 +76,11 @@ namespace GameFramework.Structures
                 // bottom edges.
                 if (area.Contains(new Point(ms.X, ms.Y)))
                 {
-                    active = true;
+                    contains = true;
                     break;
                 }
             }
-            return active;
+            return contains;
         }
     }
 }
