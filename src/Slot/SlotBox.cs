@@ -98,7 +98,7 @@ namespace GameFramework.Slot
         /// </summary>
         public void Update()
         {
-            Int32 tmp;
+            Int32 units;
 
             if (this.done == true)
             {
@@ -130,9 +130,9 @@ namespace GameFramework.Slot
                 // Carries cents into units so the cent part stays within 0 to 99.
                 if (this.cashCent >= 100) 
                 { 
-                    tmp = this.cashCent / 100; 
-                    this.cashCent -= (tmp * 100); 
-                    this.cashEuro += tmp;
+                    units = this.cashCent / 100; 
+                    this.cashCent -= (units * 100); 
+                    this.cashEuro += units;
                 }
 
                 // The balance is capped at 9999.99; anything still pending is dropped so the
@@ -277,7 +277,7 @@ namespace GameFramework.Slot
         /// </summary>
         public void RemoveCash(int value)
         {
-            int tmp;
+            int units;
 
             // Borrows one unit when the cents fall short: 2.30 minus 50 gives 1.80.
             if ((this.cashCent - value) < 0 && value < 100)
@@ -297,9 +297,9 @@ namespace GameFramework.Slot
                 else
                 {
                     // 250 cents takes 2 units, then recurses with 50.
-                    tmp = value / 100;
-                    this.cashEuro -= tmp;
-                    value -= (tmp * 100);
+                    units = value / 100;
+                    this.cashEuro -= units;
+                    value -= (units * 100);
 
                     this.RemoveCash(value);
                 }

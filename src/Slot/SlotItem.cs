@@ -73,9 +73,9 @@ namespace GameFramework.Slot
         /// </summary>
         public SlotCash GetCash()
         {
-            SlotCash tmp = new SlotCash();
-            SlotAttributes.GetCash(Type, SlotAttributes.LastBet, ref tmp);
-            return tmp;
+            SlotCash cash = new SlotCash();
+            SlotAttributes.GetCash(Type, SlotAttributes.LastBet, ref cash);
+            return cash;
         }
     }
     public class SlotColumn

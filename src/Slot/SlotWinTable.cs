@@ -58,12 +58,12 @@ namespace GameFramework.Slot
             foreach (SlotWinTableItem item in items)
                 item.Update();
         }
-        public void Draw(SpriteBatch spriteBacth)
+        public void Draw(SpriteBatch spriteBatch)
         {
             foreach (SlotWinTableItem item in items)
             {
-                item.DrawCash(spriteBacth, item.Position1, Color.White);
-                item.DrawSG(spriteBacth, item.Position2, Color.Red);
+                item.DrawCash(spriteBatch, item.Position1, Color.White);
+                item.DrawSG(spriteBatch, item.Position2, Color.Red);
             }
         }
         #endregion

@@ -42,27 +42,27 @@ namespace GameFramework.Slot
         
         public void Update()
         {
-            Vector2 tmp;
+            Vector2 size;
 
             // Rows left of x 192 centre on x 96 and the rest on x 928; the bonus part starts just
             // after the amount text.
             if (position1.X < 192)
             {
-                tmp = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
+                size = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
                 // Adding the two sizes sums the heights too, but only X is used.
-                tmp += slotCash.SGFont.MeasureString(" + " + slotCash.SG.ToString() + "SG");
-                position1.X = 96 - tmp.X / 2;
-                tmp = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
-                position2.X = position1.X + tmp.X;
+                size += slotCash.SGFont.MeasureString(" + " + slotCash.SG.ToString() + "SG");
+                position1.X = 96 - size.X / 2;
+                size = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
+                position2.X = position1.X + size.X;
                 position2.Y = position1.Y;
             }
             else
             {
-                tmp = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
-                tmp += slotCash.SGFont.MeasureString(" + " + slotCash.SG.ToString() + "SG");
-                position1.X = 928 - tmp.X / 2;
-                tmp = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
-                position2.X = position1.X + tmp.X;
+                size = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
+                size += slotCash.SGFont.MeasureString(" + " + slotCash.SG.ToString() + "SG");
+                position1.X = 928 - size.X / 2;
+                size = slotCash.CashFont.MeasureString(slotCash.Cash.ToString());
+                position2.X = position1.X + size.X;
                 position2.Y = position1.Y;
             }
         }
