@@ -22,9 +22,7 @@ namespace GameFramework
 
         public long GetTicks()
         {
-            long ticks = Environment.TickCount64 - Ticks;
-
-            return ticks;
+            return Environment.TickCount64 - Ticks;
         }
         public void Reset()
         {

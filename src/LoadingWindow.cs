@@ -62,7 +62,7 @@ namespace GameFramework
         /// </summary>
         private int SetPercentValue(int value)
         {
-            value = (int)MathHelper.Clamp(value, 0, 100);
+            value = MathHelper.Clamp(value, 0, 100);
             this.percentValue = value;
             return (loadBarTexture.Width * value / 100);
         }

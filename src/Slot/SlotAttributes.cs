@@ -692,8 +692,6 @@ namespace GameFramework.Slot
         /// </summary>
         public static void GetCash(ItemType type, int bet, ref SlotCash value)
         {
-            int c;
-
             // The only quotients handled are 1–5, 10, 20, 30, 40 and 50. For any other bet, or a
             // symbol with no case, value is left exactly as passed in. The caller's previous
             // contents then stay in place.
@@ -703,10 +701,9 @@ namespace GameFramework.Slot
                     // Cash stops growing at 1500. From that point, higher bets raise only the SG
                     // count. For example, Seven pays 1500 cash from bet 20 upward, with SG rising
                     // from 3 to 212.
-                    c = 1200;
                     if(bet/10 == 1)
                     {
-                        value.Cash = c;
+                        value.Cash = 1200;
                         value.SG = 0;
                     }
                     if (bet / 10 == 2)
@@ -756,10 +753,9 @@ namespace GameFramework.Slot
                     }
                     break;
                 case ItemType.Pear:
-                    c = 800;
                     if (bet / 10 == 1)
                     {
-                        value.Cash = c;
+                        value.Cash = 800;
                         value.SG = 0;
                     }
                     if (bet / 10 == 2)

@@ -63,7 +63,6 @@ namespace GameFramework.Slot
             switch (mode)
             {
                 case SlotGameMode.Game:
-                    if(cash != 0)
                     if (cash >= 10)
                         smallText = "10";
                     break;
@@ -81,8 +80,7 @@ namespace GameFramework.Slot
                     spriteBatch.Draw(boxTexture, position, Color.White);
 
                     Vector2 messure = smallTextFont.MeasureString(smallText);
-                    // The "cash != 0" test adds nothing; this only draws when cash is exactly 10.
-                    if (cash != 0 && cash == 10)
+                    if (cash == 10)
                         spriteBatch.DrawString(smallTextFont, smallText, new Vector2(position.X + boxTexture.Width - messure.X, position.Y + boxTexture.Height - messure.Y), smallTextColor);
 
                     // Above 10 the amount is split into the base "10" and the extra drawn to its

@@ -120,10 +120,6 @@ namespace GameFramework.Slot
             Vector2 messureText = big.MeasureString("Options");
             spriteBatch.DrawString(big, "Options", new Vector2(SlotAttributes.Resolution.Width / 2 - messureText.X / 2, 20), Color.White);
 
-            // These measured sizes are computed but the volume numbers are drawn at a fixed x of
-            // 442, not aligned by them.
-            Vector2 sizeText = small.MeasureString(musicVolume.ToString());
-            Vector2 sizeText2 = small.MeasureString(soundVolume.ToString());
             spriteBatch.DrawString(small, "Music Volume: ", new Vector2(20, 100), Color.White);
             arrowLeft[0].Draw(spriteBatch, small, Color.White);
             spriteBatch.DrawString(small, musicVolume.ToString(), new Vector2(442, 100), Color.White);

@@ -13,18 +13,6 @@ namespace GameFramework.Animation.Work
         public static List<Vector2> GetAnimeVector(Vector2 start, Vector2 end, int frames)
         {
             List<Vector2> output = new List<Vector2>();
-            Vector2 vectorDirection = Vector2.Zero;
-
-            if (start.X > end.X)
-                vectorDirection.X = -1;
-            else
-                vectorDirection.X = 1;
-
-            if (start.Y > end.Y)
-                vectorDirection.Y = -1;
-            else
-                vectorDirection.Y = 1;
-
             Vector2 value = (end - start) / frames;
 
             // If frames is 0 or negative, the loop does not run and an empty list comes back.
