@@ -71,7 +71,7 @@ namespace SlotMachine
             Color[] colors = { Color.Red, Color.YellowGreen, Color.DeepPink, Color.Green, Color.Yellow,
                                Color.Orange, Color.Purple, Color.LightYellow, Color.DarkRed };
             for (int i = 0; i < symbols.Length; i++)
-                symbols[i] = CreateTexture(128, 128, colors[i]);
+                symbols[i] = CreateTexture(SlotAttributes.SlotItemWidth, SlotAttributes.SlotItemHeight, colors[i]);
 
             InitializeReels(symbols, types);
             InitializeBoxes(symbols);
@@ -152,7 +152,7 @@ namespace SlotMachine
             options.Click += (sender, e) => SlotAttributes.GameMode = SlotGameMode.Options;
             credits.Click += (sender, e) => SlotAttributes.GameMode = SlotGameMode.Credits;
             exit.Click += (sender, e) => Exit();
-            SlotAttributes.SlotMenu = new SlotMenu(CreateTexture(1024, 768, Color.DarkGreen), 4, play, options, credits, exit);
+            SlotAttributes.SlotMenu = new SlotMenu(CreateTexture(SlotAttributes.Resolution.Width, SlotAttributes.Resolution.Height, Color.DarkGreen), 4, play, options, credits, exit);
 
             ButtonOver back = new ButtonOver(button, buttonOver, new Vector2(412, 690), "Back");
             back.Click += (sender, e) => SlotAttributes.GameMode = SlotGameMode.Menu;
